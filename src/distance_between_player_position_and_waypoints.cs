@@ -242,7 +242,7 @@ public class distance_between_player_position_and_waypoints : MonoBehaviour {
 
 		if (current_waypoint.name == "s_l") {
 
-			if (player_movement.instance.current_speed > maxLturnSpeed)
+			if (player_movement.instance.current_speed > maxSturnSpeed)
 			{
 				player_movement.instance.speed_up_exit ();
 				player_movement.instance.apply_break ();
@@ -251,7 +251,7 @@ public class distance_between_player_position_and_waypoints : MonoBehaviour {
 
 		if (current_waypoint.name == "s_r") {
 
-			if (player_movement.instance.current_speed > maxLturnSpeed)
+			if (player_movement.instance.current_speed > maxSturnSpeed)
 			{
 				player_movement.instance.speed_up_exit ();
 				player_movement.instance.apply_break ();

@@ -80,4 +80,29 @@ public class RaceTests : EngineTest
 		Engine.Run(0.5f);
 		Assert.NotEqual(before, brake.GetComponent<Image>().color.a);
 	}
+
+	/// <summary>The player's bike 0 as the race joins it, heading for waypoint 1 of a far-away track.</summary>
+	static player_movement Bike0(string nextWaypoint)
+	{
+		player_movement ride = Add<player_movement>("Player");
+		distance_between_player_position_and_waypoints progress = Add<distance_between_player_position_and_waypoints>(ride.gameObject);
+		Add<bike_attributes>(Child(ride.gameObject, "Bike"));
+		progress.waypoint_parent = new GameObject("waypoints");
+		for (int i = 0; i < 3; i++) Child(progress.waypoint_parent, i == 1 ? nextWaypoint : "wp").transform.position = new Vector3(0, 0, 500 + i);
+		return ride;
+	}
+
+	[Theory]
+	[InlineData("s_l", true)]
+	[InlineData("s_r", true)]
+	[InlineData("l_l", false)]
+	public void Corners_brake_above_their_bikes_turn_speed(string corner, bool brakes)
+	{
+		player_movement ride = Bike0(corner);
+		ride.current_speed = 20;
+		Engine.Step();
+		Assert.Equal(23, ride.GetComponent<distance_between_player_position_and_waypoints>().maxLturnSpeed);
+		Assert.Equal(17, ride.GetComponent<distance_between_player_position_and_waypoints>().maxSturnSpeed);
+		Assert.Equal(brakes, ride.normal_breaks);
+	}
 }

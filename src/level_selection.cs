@@ -675,8 +675,8 @@ public class level_selection : MonoBehaviour
     }
 
     /// <summary>
-    /// Moves one track forward. The index runs 1, 2, 3 and then wraps: reaching 4 resets it to 1,
-    /// so this path cycles through three values.
+    /// Moves one track forward. The index runs 1, 2, 3, 4 and then wraps: reaching 5 resets it to
+    /// 1, so this path cycles through all four tracks.
     /// </summary>
     public void trackNext()
     {
@@ -690,7 +690,7 @@ public class level_selection : MonoBehaviour
         checker = false;
 
         trackCount++;
-        if (trackCount == 4)
+        if (trackCount == 5)
         {
             trackCount = 1;
         }
@@ -872,8 +872,8 @@ public class level_selection : MonoBehaviour
         checker = true;
     }
     /// <summary>
-    /// Moves one track back. The index wraps from 0 to 3, so going back from track 1 lands on track
-    /// 3.
+    /// Moves one track back. The index wraps from 0 to 4, so going back from track 1 lands on track
+    /// 4.
     /// </summary>
     public void trackPrev()
     {
@@ -886,7 +886,7 @@ public class level_selection : MonoBehaviour
         trackCount--;
         if (trackCount == 0)
         {
-            trackCount = 3;
+            trackCount = 4;
         }
 
         if (trackCount == 1)

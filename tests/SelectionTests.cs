@@ -38,4 +38,53 @@ public class SelectionTests : EngineTest
 		Assert.False(modes.gameObject.activeSelf);
 		Assert.Equal(0.2f, sounds.GetComponent<AudioSource>().oneShots[^1].Value);
 	}
+
+	level_selection Tracks()
+	{
+		MenuSounds();
+		level_selection tracks = Add<level_selection>();
+		Engine.Step();
+		return tracks;
+	}
+
+	/// <summary>An arrow button, then the slide-out that lets the next tap through.</summary>
+	static void Arrow(System.Action press)
+	{
+		press();
+		Engine.Run(0.6f);
+	}
+
+	[Fact]
+	public void Track_arrows_reach_track_4_both_ways_and_it_can_be_bought_and_played()
+	{
+		level_selection tracks = Tracks();
+		Arrow(tracks.trackNext);
+		Arrow(tracks.trackNext);
+		Arrow(tracks.trackNext);
+		Assert.Equal(4, tracks.trackCount);
+		Assert.True(tracks.track4.activeSelf);
+		Assert.Equal("$ 30000", tracks.trackCashText.text);
+		Assert.True(tracks.buybtn.activeSelf);
+		Assert.False(tracks.FreeButton.activeSelf || tracks.playbtn.activeSelf);
+		Arrow(tracks.trackNext);
+		Assert.Equal(1, tracks.trackCount);
+		Assert.True(tracks.playbtn.activeSelf);
+
+		PlayerPrefs.SetInt("l4", 2);
+		Arrow(tracks.trackPrev);
+		Assert.Equal(4, tracks.trackCount);
+		Assert.True(tracks.FreeButton.activeSelf);
+		Assert.False(tracks.buybtn.activeSelf);
+
+		PlayerPrefs.SetInt("Cash", 30001);
+		tracks.BUYFtn();
+		Assert.Equal("yes", PlayerPrefs.GetString("track4Lock"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Cash"));
+		Assert.True(tracks.playbtn.activeSelf);
+		tracks.next();
+		Engine.Run(7.9f);
+		Assert.Equal("", Application.loadedLevelName);
+		Engine.Run(0.2f);
+		Assert.Equal("Level_4", Application.loadedLevelName);
+	}
 }

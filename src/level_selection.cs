@@ -1242,6 +1242,11 @@ public class level_selection : MonoBehaviour
 
     public void FreeTrack()
     {
+        if (!AdsManager.Instance.ShowRewardedVideo(checkRew))
+        {
+            own_cat.SetActive(false);
+            Noad.SetActive(true);
+        }
     }
 
     /// <summary>

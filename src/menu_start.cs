@@ -158,7 +158,7 @@ public class menu_start : MonoBehaviour {
 
     public void share()
     {
-
+        SocialNetworks.ShareURL ("Sports Bike championship is a Great App !!!!!", "https://play.google.com/store/apps/details?id=com.example.bikegame");
     }
     public void more_rate_us()
     {

@@ -351,7 +351,11 @@ public class model_selection : MonoBehaviour {
 
     public void FreeBike()
     {
-
+        if (!AdsManager.Instance.ShowRewardedVideo(delayRewarded))
+        {
+            own_category.SetActive(false);
+            Noad.SetActive(true);
+        }
     }
 
     /// <summary>

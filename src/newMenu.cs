@@ -345,6 +345,10 @@ public class newMenu : MonoBehaviour
 
 	public void WatchfreeVideo()
 	{
+		if (!AdsManager.Instance.ShowRewardedVideo(null))
+		{
+			noad.SetActive(true);
+		}
 	}
 
 	public void ClosefreeVideoDialog()

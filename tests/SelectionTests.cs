@@ -87,4 +87,59 @@ public class SelectionTests : EngineTest
 		Engine.Run(0.2f);
 		Assert.Equal("Level_4", Application.loadedLevelName);
 	}
+
+	model_selection Bikes()
+	{
+		MenuSounds();
+		bike_at_model_selection bikes = Add<bike_at_model_selection>("bike_parent");
+		bikes.bike_obj.transform.SetParent(bikes.transform);
+		model_selection screen = Add<model_selection>();
+		screen.bike_parent = bikes.gameObject;
+		Engine.Step();
+		return screen;
+	}
+
+	[Fact]
+	public void Free_bike_opens_the_no_ad_panel_without_a_video_and_unlocks_with_one()
+	{
+		model_selection screen = Bikes();
+		screen.next_biker();
+		Assert.True(screen.FreeButton.activeSelf);
+
+		screen.FreeBike();
+		Assert.True(screen.Noad.activeSelf);
+		Assert.False(screen.own_category.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("Biker_1_unlocked"));
+		screen.CloseNoad();
+		Assert.True(screen.own_category.activeSelf);
+
+		AdsManager.Instance.GiveVideoForTest();
+		screen.FreeBike();
+		Assert.Equal(1, PlayerPrefs.GetInt("Biker_1_unlocked"));
+		Engine.Run(0.3f);
+		Assert.True(screen.play_btn.activeSelf);
+		Assert.False(screen.FreeButton.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("b2"));
+	}
+
+	[Fact]
+	public void Free_track_opens_the_no_ad_panel_without_a_video_and_unlocks_with_one()
+	{
+		level_selection tracks = Tracks();
+		Arrow(tracks.trackNext);
+		Assert.True(tracks.FreeButton.activeSelf);
+
+		tracks.FreeTrack();
+		Assert.True(tracks.Noad.activeSelf);
+		Assert.False(tracks.own_cat.activeSelf);
+		Assert.NotEqual("yes", PlayerPrefs.GetString("track2Lock"));
+		tracks.CloseNoad();
+
+		AdsManager.Instance.GiveVideoForTest();
+		tracks.FreeTrack();
+		Assert.Equal("yes", PlayerPrefs.GetString("track2Lock"));
+		Engine.Run(0.3f);
+		Assert.True(tracks.playbtn.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("l3"));
+	}
 }

@@ -144,10 +144,10 @@ public static class Level1
 		screens.tag = "canvas_handler";
 		canvas = screens.AddComponent<play_mode_canvas>();
 		canvas.obj_to_Start_movement_of_opp = mover;
-		canvas.game_Start_mode = Blank("game_Start_mode");
-		canvas.game_Start_mode.SetActive(false);
-		canvas.race_complete_mode = Blank("race_complete_mode");
-		canvas.race_complete_mode.SetActive(false);
+		Engine.Fill(canvas);
+		foreach (GameObject screen in new[] { canvas.position_bef_game_start, canvas.game_Start_mode, canvas.play_mode, canvas.pause_mode,
+			canvas.death_mode, canvas.race_complete_mode, canvas.position_pallet, canvas.raceCompLoading, canvas.racefailLoading })
+			screen.SetActive(false);
 		Blank("menu", canvas.race_complete_mode.transform);
 		Blank("reset", canvas.race_complete_mode.transform);
 		countdown = Blank("countdown", canvas.game_Start_mode.transform).AddComponent<decrease_fill_amount_in_321>();

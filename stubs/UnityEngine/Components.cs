@@ -84,7 +84,7 @@ namespace UnityEngine
 			return a;
 		}
 
-		void Advance()
+		internal void Advance()
 		{
 			float dt = last < 0 ? 0 : Time.time - last;
 			last = Time.time;

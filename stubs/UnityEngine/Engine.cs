@@ -66,6 +66,7 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
+			foreach (Animation a in objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<Animation>()).ToList()) a.Advance();
 			foreach (MonoBehaviour m in Scripts()) if (!m.born) { m.born = true; Activate(m); }
 			foreach (MonoBehaviour m in Scripts()) if (m.isActiveAndEnabled && !m.started && m.awoken && !m.destroyed) { m.started = true; Call(m, "Start", null, false); }
 			fixedTime += Time.deltaTime;

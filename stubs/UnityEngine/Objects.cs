@@ -94,7 +94,8 @@ namespace UnityEngine
 		internal GameObject(string name, bool register)
 		{
 			this.name = name;
-			Transform t = new Transform();
+			// Every object's transform is a RectTransform, which is a Transform, so UI scripts find theirs.
+			Transform t = new RectTransform();
 			t.go = this;
 			components.Add(t);
 			if (register) Engine.Register(this);

@@ -5,9 +5,8 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public class Texture : Object { }
-	public class Texture2D : Texture { }
 	public class Sprite : Object { }
-	public class Material : Object { public Texture mainTexture; public Color color = Color.white; }
+	public class Material : Object { public Texture mainTexture; }
 
 	public class Renderer : Component
 	{
@@ -15,19 +14,17 @@ namespace UnityEngine
 		Material mat;
 		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
 	}
-	public class MeshRenderer : Renderer { }
 
-	public class Light : Behaviour { public float intensity = 1; public Color color = Color.white; }
+	public class Light : Behaviour { public float intensity = 1; }
 
-	public class GUITexture : Behaviour { public Color color = Color.white; public Texture texture; }
+	public class GUITexture : Behaviour { }
 
-	public class TextMesh : Component { public string text = ""; public Color color = Color.white; }
+	public class TextMesh : Component { public string text = ""; }
 
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
 		public const int ScreenWidth = 1280, ScreenHeight = 720;
-		public static Camera main { get { GameObject g = GameObject.FindWithTag("MainCamera"); return g ? g.GetComponent<Camera>() : null; } }
 
 		/// <summary>A plain perspective projection from the camera's transform onto a fixed screen.</summary>
 		public Vector3 WorldToScreenPoint(Vector3 position)
@@ -43,8 +40,6 @@ namespace UnityEngine
 
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
-	public class AnimationClip : Object { public float length = 1; }
-
 	public class AnimationState
 	{
 		public string name;
@@ -53,7 +48,6 @@ namespace UnityEngine
 		public float normalizedTime;
 		public bool enabled;
 		public WrapMode wrapMode;
-		public float weight = 1;
 		public float time { get { return normalizedTime * length; } set { normalizedTime = length > 0 ? value / length : 0; } }
 	}
 
@@ -63,7 +57,6 @@ namespace UnityEngine
 	{
 		public const float BlankClipLength = 1;
 		public WrapMode wrapMode;
-		public bool playAutomatically = true;
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		float last = -1;
 
@@ -95,7 +88,7 @@ namespace UnityEngine
 				s.normalizedTime += dt * s.speed / s.length;
 				WrapMode w = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
 				if (w == WrapMode.Loop || w == WrapMode.PingPong) continue;
-				if (s.normalizedTime >= 1 && w != WrapMode.ClampForever) { s.normalizedTime = 0; s.enabled = false; }
+				if ((s.normalizedTime >= 1 || s.normalizedTime < 0) && w != WrapMode.ClampForever) { s.normalizedTime = 0; s.enabled = false; }
 			}
 		}
 
@@ -105,9 +98,7 @@ namespace UnityEngine
 		{
 			Advance();
 			foreach (AnimationState s in states.Values) if (s.name != animation) s.enabled = false;
-			AnimationState st = this[animation];
-			if (!st.enabled) st.normalizedTime = 0;
-			st.enabled = true;
+			this[animation].enabled = true;
 			return true;
 		}
 		public void CrossFade(string animation) { Play(animation); }
@@ -132,13 +123,12 @@ namespace UnityEngine
 	{
 		public float volume = 1, pitch = 1;
 		public AudioClip clip;
-		public bool loop, mute;
+		public bool loop;
 		public bool isPlaying { get; private set; }
 		/// <summary>The clips played one-shot, with their volume, as the host reads them.</summary>
 		public readonly List<KeyValuePair<AudioClip, float>> oneShots = new List<KeyValuePair<AudioClip, float>>();
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { oneShots.Add(new KeyValuePair<AudioClip, float>(clip, volumeScale)); }
 	}
@@ -152,22 +142,17 @@ namespace UnityEngine
 		FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
 	public class Rigidbody : Component
 	{
-		public bool isKinematic, useGravity = true;
+		public bool isKinematic;
 		public RigidbodyConstraints constraints;
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1;
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode) { velocity += mode == ForceMode.Force ? force / mass * Time.fixedDeltaTime : force / mass; }
+		public Vector3 velocity;
+		/// <summary>A force on a body of mass 1 for one physics step.</summary>
+		public void AddForce(float x, float y, float z) { velocity += new Vector3(x, y, z) * Time.fixedDeltaTime; }
 	}
 
 	public class CharacterController : Collider
 	{
-		public bool isGrounded = true;
 		public void Move(Vector3 motion) { transform.position += motion; }
 	}
 
@@ -191,10 +176,8 @@ namespace UnityEngine
 	{
 		/// <summary>The pairs the game told to ignore each other.</summary>
 		public static readonly List<KeyValuePair<Collider, Collider>> ignored = new List<KeyValuePair<Collider, Collider>>();
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
+		/// <summary>Reports no hit: there is no physics solver.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return false; }
 		public static void IgnoreCollision(Collider a, Collider b) { ignored.Add(new KeyValuePair<Collider, Collider>(a, b)); }
-		public static void IgnoreCollision(Collider a, Collider b, bool ignore) { if (ignore) IgnoreCollision(a, b); }
 	}
 }

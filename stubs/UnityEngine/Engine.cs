@@ -43,7 +43,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject g in objects) Kill(g);
-			objects.Clear(); invokes.Clear(); doomed.Clear(); builders.Clear(); Errors.Clear(); Debug.Messages.Clear();
+			objects.Clear(); invokes.Clear(); doomed.Clear(); builders.Clear(); Errors.Clear(); Debug.Messages.Clear(); Physics.ignored.Clear();
 			foreach (var s in statics) s.Key.SetValue(null, s.Value);
 			Time.time = Time.deltaTime = fixedTime = 0; Time.timeScale = 1; Time.frameCount = 0;
 			PlayerPrefs.DeleteAll();
@@ -63,12 +63,11 @@ namespace UnityEngine
 		public static void Step(float seconds = 1f / 60)
 		{
 			Time.frameCount++;
-			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (Animation a in objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<Animation>()).ToList()) a.Advance();
 			foreach (MonoBehaviour m in Scripts()) if (!m.born) { m.born = true; Activate(m); }
-			foreach (MonoBehaviour m in Scripts()) if (m.isActiveAndEnabled && !m.started && m.awoken && !m.destroyed) { m.started = true; Call(m, "Start", null, false); }
+			foreach (MonoBehaviour m in Scripts()) if (m.isActiveAndEnabled && !m.started && m.awoken && !m.destroyed) { m.started = true; Call(m, "Start", null); }
 			fixedTime += Time.deltaTime;
 			float dt = Time.deltaTime;
 			while (Time.fixedDeltaTime > 0 && fixedTime >= Time.fixedDeltaTime)
@@ -87,7 +86,7 @@ namespace UnityEngine
 			ApplyLoad();
 		}
 
-		/// <summary>Steps the player loop for the given game seconds (real seconds while time is paused).</summary>
+		/// <summary>Steps the player loop for the given real seconds, a step each 1/60 s by default.</summary>
 		public static void Run(float seconds, float step = 1f / 60)
 		{
 			for (int i = 0; i < (int)Math.Round(seconds / step); i++) Step(step);
@@ -96,7 +95,7 @@ namespace UnityEngine
 		/// <summary>Tells the scripts that the application was paused or resumed.</summary>
 		public static void Pause(bool paused)
 		{
-			foreach (MonoBehaviour m in Scripts()) if (m.go.activeInHierarchy) Call(m, "OnApplicationPause", paused, false);
+			foreach (MonoBehaviour m in Scripts()) if (m.go.activeInHierarchy) Call(m, "OnApplicationPause", paused);
 		}
 
 		// Input for the next step.
@@ -158,21 +157,21 @@ namespace UnityEngine
 		static void Each(string method)
 		{
 			foreach (MonoBehaviour m in Scripts())
-				if (!m.destroyed && m.started && m.isActiveAndEnabled) Call(m, method, null, false);
+				if (!m.destroyed && m.started && m.isActiveAndEnabled) Call(m, method, null);
 		}
 
 		static void Activate(MonoBehaviour m)
 		{
 			if (m.destroyed || !m.go.activeInHierarchy) return;
-			if (!m.awoken) { m.awoken = true; Call(m, "Awake", null, false); }
-			if (m.enabled && !m.onEnableCalled && m.go.activeInHierarchy) { m.onEnableCalled = true; Call(m, "OnEnable", null, false); }
+			if (!m.awoken) { m.awoken = true; Call(m, "Awake", null); }
+			if (m.enabled && !m.onEnableCalled && m.go.activeInHierarchy) { m.onEnableCalled = true; Call(m, "OnEnable", null); }
 		}
 
 		static void Deactivate(MonoBehaviour m)
 		{
 			if (!m.onEnableCalled) return;
 			m.onEnableCalled = false;
-			Call(m, "OnDisable", null, false);
+			Call(m, "OnDisable", null);
 		}
 
 		static IEnumerable<GameObject> Tree(GameObject g)
@@ -196,7 +195,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a script's method by name, public or not, with the argument if it takes one.</summary>
-		internal static void Call(MonoBehaviour m, string name, object arg, bool withArg)
+		internal static void Call(MonoBehaviour m, string name, object arg)
 		{
 			string key = m.GetType().FullName + ":" + name;
 			MethodInfo mi;
@@ -226,12 +225,7 @@ namespace UnityEngine
 
 		internal static void CancelInvoke(MonoBehaviour m, string method)
 		{
-			invokes.RemoveAll(c => c.target == m && (method == null || c.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour m, string method)
-		{
-			return invokes.Any(c => c.target == m && c.method == method);
+			invokes.RemoveAll(c => c.target == m && c.method == method);
 		}
 
 		static void RunInvokes()
@@ -243,7 +237,7 @@ namespace UnityEngine
 				if (c.rate >= 0) { c.due += Math.Max(c.rate, 0); c.frame = Time.frameCount; }
 				else invokes.Remove(c);
 				if (c.target.destroyed) invokes.Remove(c);
-				else Call(c.target, c.method, null, false);
+				else Call(c.target, c.method, null);
 			}
 		}
 
@@ -266,7 +260,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject d in Tree(g).Reverse().ToList())
 			{
-				foreach (MonoBehaviour m in d.components.OfType<MonoBehaviour>()) { Deactivate(m); Call(m, "OnDestroy", null, false); }
+				foreach (MonoBehaviour m in d.components.OfType<MonoBehaviour>()) { Deactivate(m); Call(m, "OnDestroy", null); }
 				foreach (Component c in d.components) c.destroyed = true;
 				d.destroyed = true;
 			}
@@ -310,7 +304,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject g, Transform parent, Dictionary<Object, Object> map)
 		{
-			GameObject c = new GameObject(g.name) { tag = g.tag, layer = g.layer, active = g.active };
+			GameObject c = new GameObject(g.name) { tag = g.tag, active = g.active };
 			map[g] = c;
 			map[g.transform] = c.transform;
 			c.transform.localPosition = g.transform.localPosition;

@@ -8,13 +8,12 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -60,12 +59,9 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
 		public static void Save() { }
 	}
-
-	public enum SystemLanguage { English, Chinese }
 
 	public static class Application
 	{
@@ -77,25 +73,17 @@ namespace UnityEngine
 
 		internal static void Clear() { loadedLevelName = ""; quitRequested = false; openedURLs.Clear(); }
 		public static void LoadLevel(string name) { Engine.pendingLevel = name; }
-		public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); return new AsyncOperation(); }
 		public static void Quit() { quitRequested = true; }
 		public static void OpenURL(string url) { openedURLs.Add(url); }
 	}
 
-	public class AsyncOperation
-	{
-		public bool isDone;
-		public float progress;
-		public bool allowSceneActivation = true;
-	}
+	public class AsyncOperation { }
 
 	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public static class Screen
 	{
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
-		public static int width = 1280;
-		public static int height = 720;
 	}
 
 	public static class AudioListener { public static float volume = 1; }

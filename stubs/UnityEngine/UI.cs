@@ -12,8 +12,6 @@ namespace UnityEngine.UI
 		/// <summary>Clamped to 0..1, as Unity clamps it.</summary>
 		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
 	}
-
-	public class Button : Behaviour { public bool interactable = true; }
 }
 
 namespace UnityEngine.SceneManagement { }

@@ -68,7 +68,7 @@ public static class Level1
 		GameObject beeps = Blank("sounds");
 		beeps.AddComponent<sounds>();
 		GameObject positions = Blank("positions");
-		set_positions ranking = positions.AddComponent<set_positions>();
+		positions.AddComponent<set_positions>();
 		field = positions.AddComponent<how_many_enemies>();
 		set_positions_at_start grid = positions.AddComponent<set_positions_at_start>();
 		grid.obj_with_position_handler_Script = positions;

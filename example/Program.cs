@@ -197,12 +197,18 @@ public static class Level1
 		if (player) Physics(before, rivalsBefore);
 	}
 
-	/// <summary>Runs a race from the load to the results screen, or until the time cap; true when it finished.</summary>
-	public static bool Race(bool knockout, float cap, Action<string> show)
+	/// <summary>Leaves the mode's PlayerPrefs, registers this builder and loads "Level_1".</summary>
+	public static void Load(bool knockout)
 	{
 		ChooseMode(knockout);
 		Engine.AddScene("Level_1", Build);
 		Engine.Load("Level_1");
+	}
+
+	/// <summary>Runs a race from the load to the results screen, or until the time cap; true when it finished.</summary>
+	public static bool Race(bool knockout, float cap, Action<string> show)
+	{
+		Load(knockout);
 		float shown = -1;
 		for (int frame = 0; frame < cap * 60; frame++)
 		{

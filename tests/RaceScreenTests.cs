@@ -276,9 +276,7 @@ public class RaceScreenTests : EngineTest
 	/// <summary>"Level_1" after a tapped intro, with the follow camera on the player's bike.</summary>
 	static camera_switch RaceCameras()
 	{
-		Level1.ChooseMode(false);
-		Engine.AddScene("Level_1", Level1.Build);
-		Engine.Load("Level_1");
+		Level1.Load(false);
 		Engine.Step();
 		camera_switch cams = camera_switch.instance;
 		cams.cam.transform.SetParent(Level1.player.transform, false);

@@ -5,20 +5,12 @@ using Xunit;
 
 public class RaceTests : EngineTest
 {
-	/// <summary>"Level_1" as the example builds it, loaded in the chosen mode.</summary>
-	static void Level_1(bool knockout)
-	{
-		Level1.ChooseMode(knockout);
-		Engine.AddScene("Level_1", Level1.Build);
-		Engine.Load("Level_1");
-	}
-
 	static int ActiveRivals() { return Level1.rivals.Count(r => r.activeSelf); }
 
 	[Fact]
 	public void Race_field_takes_the_chosen_opponents_and_sets_the_grid()
 	{
-		Level_1(false);
+		Level1.Load(false);
 		PlayerPrefs.SetInt("Opponents", 5);
 		set_laps laps = Add<set_laps>();
 		Engine.Run(1.1f);
@@ -37,7 +29,7 @@ public class RaceTests : EngineTest
 	{
 		knock_out_markers.set_eliminated_bike(0);
 		how_many_enemies.knock_out_opponents_now = 11;
-		Level_1(true);
+		Level1.Load(true);
 		Level1.field.GetComponent<set_positions_at_start>().current_race_pallet.SetActive(false);
 		Engine.Run(1.1f);
 		Assert.Equal(10, ActiveRivals());
@@ -52,7 +44,7 @@ public class RaceTests : EngineTest
 	public void A_tap_skips_the_fly_by_then_the_grid_the_3_2_1_and_the_race_start()
 	{
 		PlayerPrefs.SetFloat("Sound", 0.1f);
-		Level_1(false);
+		Level1.Load(false);
 		camera_switch intro = camera_switch.instance;
 		Engine.Run(1.5f);
 		intro = camera_switch.instance;
@@ -90,7 +82,7 @@ public class RaceTests : EngineTest
 	[Fact]
 	public void Without_a_tap_the_intro_shows_the_first_two_bikes_then_the_grid()
 	{
-		Level_1(false);
+		Level1.Load(false);
 		Engine.Run(1.2f);
 		set_positions ranking = set_positions.instance;
 		Assert.False(camera_switch.instance.animated_cam_at_start.activeSelf);

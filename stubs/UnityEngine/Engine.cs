@@ -65,7 +65,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (Animation a in objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<Animation>()).ToList()) a.Advance();
+			foreach (Animation a in Objects.SelectMany(g => g.components.OfType<Animation>()).ToList()) a.Advance();
 			foreach (MonoBehaviour m in Scripts()) if (!m.born) { m.born = true; Activate(m); }
 			foreach (MonoBehaviour m in Scripts()) if (m.isActiveAndEnabled && !m.started && m.awoken && !m.destroyed) { m.started = true; Call(m, "Start", null); }
 			fixedTime += Time.deltaTime;
@@ -132,7 +132,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in Scripts()) Fill(m, arrayLength);
 		}
 
-		static bool IsEngineType(Type t)
+		internal static bool IsEngineType(Type t)
 		{
 			return typeof(Object).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("UnityEngine") && !t.IsAbstract;
 		}
@@ -144,14 +144,14 @@ namespace UnityEngine
 			GameObject g = new GameObject(name);
 			g.placeholder = true;
 			if (type == typeof(GameObject)) return g;
-			return type == typeof(Transform) ? g.transform : g.AddComponent(type);
+			return typeof(Transform).IsAssignableFrom(type) ? g.transform : g.AddComponent(type);
 		}
 
 		// The engine's own work.
 
 		static List<MonoBehaviour> Scripts()
 		{
-			return objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+			return Objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		static void Each(string method)

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -85,15 +84,14 @@ namespace UnityEngine
 		internal bool placeholder;
 		public string tag = "Untagged";
 
-		public GameObject(string name) : this(name, true) { }
-		internal GameObject(string name, bool register)
+		public GameObject(string name)
 		{
 			this.name = name;
 			// Every object's transform is a RectTransform, which is a Transform, so UI scripts find theirs.
 			Transform t = new RectTransform();
 			t.go = this;
 			components.Add(t);
-			if (register) Engine.Register(this);
+			Engine.Register(this);
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
@@ -112,13 +110,7 @@ namespace UnityEngine
 			if (before != activeInHierarchy) Engine.ActiveChanged(this);
 		}
 
-		public T AddComponent<T>() where T : Component, new()
-		{
-			T c = new T();
-			c.go = this;
-			components.Add(c);
-			return c;
-		}
+		public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
 
 		public Component AddComponent(Type type)
 		{
@@ -132,7 +124,7 @@ namespace UnityEngine
 		{
 			foreach (Component c in components)
 				if (!c.destroyed && c is T) return c as T;
-			if (placeholder && typeof(T).Namespace != null && typeof(T).Namespace.StartsWith("UnityEngine") && !typeof(T).IsAbstract)
+			if (placeholder && Engine.IsEngineType(typeof(T)))
 				return AddComponent(typeof(T) == typeof(Collider) ? typeof(BoxCollider) : typeof(T)) as T;
 			return null;
 		}

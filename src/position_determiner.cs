@@ -21,8 +21,7 @@ public class position_determiner : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // One slot per racer including the player; more entries than this would run past the
-        // array.
+        // One slot per racer including the player; only the opponents that race are ranked.
         pos = new GameObject[GetComponent<how_many_enemies>().enemy_count + 1];
         dic = new Dictionary<GameObject, int>();
 
@@ -30,7 +29,7 @@ public class position_determiner : MonoBehaviour
 
         for (int i = 0; i < opponents.Length; i++)
         {
-            if (!knock_out_markers.get_flag_At(i))
+            if (!knock_out_markers.get_flag_At(i) && opponents[i].activeInHierarchy)
             {
                 dic.Add(opponents[i], opponents[i].GetComponent<get_covered_waypoints>().get_covered_points());
             }

@@ -454,6 +454,22 @@ public class RaceTests : EngineTest
 	}
 
 	[Fact]
+	public void Start_ranks_the_player_with_only_the_opponents_that_race()
+	{
+		Level1.Load(false);
+		Engine.Step();
+		GameObject[] racing = Level1.rivals.Where(r => r.activeSelf).ToArray();
+		int[] points = { 30, 10, 5 };
+		for (int i = 0; i < 3; i++) racing[i].GetComponent<get_covered_waypoints>().covered_points = points[i];
+		Level1.player.GetComponent<distance_between_player_position_and_waypoints>().points_covered = 20;
+		position_determiner determiner = Add<position_determiner>(Level1.field.gameObject);
+		determiner.player = Level1.player;
+		determiner.opponents = Level1.rivals;
+		Engine.Step();
+		Assert.Equal(new[] { racing[0], Level1.player, racing[1], racing[2] }, determiner.pos);
+	}
+
+	[Fact]
 	public void After_the_results_the_loading_screen_shows_and_the_race_reloads()
 	{
 		Assert.True(Level1.Race(false, 300, null));

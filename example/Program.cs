@@ -44,6 +44,14 @@ public static class Level1
 		return body;
 	}
 
+	/// <summary>Where a bike's forward ray starts: just in front of it, facing its way.</summary>
+	public static Transform RayOrigin(GameObject bike)
+	{
+		Transform origin = Blank("raycast", bike.transform).transform;
+		origin.localPosition = new Vector3(0, 0, 1);
+		return origin;
+	}
+
 	/// <summary>A point of the looped track: a circle that starts at the origin heading +z and turns right.</summary>
 	public static Vector3 OnTrack(float angle)
 	{
@@ -90,6 +98,7 @@ public static class Level1
 		player.AddComponent<BoxCollider>();
 		player_movement ride = player.AddComponent<player_movement>();
 		ride.platform_is_unity = true;
+		ride.raycastObj = RayOrigin(player);
 		colission crash = player.AddComponent<colission>();
 		crash.position_calculator = positions;
 		crash.sound_obj = beeps;
@@ -101,7 +110,11 @@ public static class Level1
 		progress.race_over_obj = finish;
 		player.AddComponent<regular_raycast>().cam_handler = cams;
 		ride.bike = Bike(player);
-		ride.bike.AddComponent<bike_attributes>();
+		bike_attributes stats = ride.bike.AddComponent<bike_attributes>();
+		stats.normal_break_power = 20;
+		stats.skid_break_power = 40;
+		stats.speed_at_grass = 30;
+		stats.speed_at_strones = 20;
 
 		GameObject[] bikes = new GameObject[12];
 		GameObject[] stands = new GameObject[11];
@@ -129,7 +142,8 @@ public static class Level1
 			rider.random_light_speed = new[] { new Vector2(25, 30) };
 			rider.random_light_acc = new[] { new Vector2(5, 8) };
 			rider.random_error = new[] { new Vector2(0, 0.5f) };
-			riders[i].AddComponent<enemy_colission_detection>();
+			riders[i].AddComponent<enemy_colission_detection>().raycastOBJ = RayOrigin(riders[i]);
+			riders[i].AddComponent<BoxCollider>();
 			slot.SetActive(false);
 			rivals[i] = bikes[i + 1] = slot;
 			stands[i] = Blank("stand" + i);

@@ -71,6 +71,7 @@ public abstract class EngineTest : System.IDisposable
 		progress.waypoint_parent = new GameObject("waypoints");
 		for (int i = 0; i < waypoints.Length; i++) Child(progress.waypoint_parent, waypoints[i]).transform.position = new Vector3(0, 0, 10 * i);
 		ride.platform_is_unity = true;
+		ride.raycastObj = Level1.RayOrigin(ride.gameObject);
 		return ride;
 	}
 

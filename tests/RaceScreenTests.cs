@@ -329,22 +329,43 @@ public class RaceScreenTests : EngineTest
 	}
 
 	[Fact]
-	public void Stones_shake_the_active_camera_and_a_crash_hands_it_to_the_follow_camera()
+	public void The_ground_under_the_bike_sets_its_surface_stones_shake_the_camera_and_a_crash_hands_it_to_the_follow_camera()
 	{
 		camera_switch cams = RaceCameras();
 		cams.switch_cam_from_script(0);
 		Engine.Step();
 		Tilt_and_movement_of_cam follow = cams.cam.GetComponent<Tilt_and_movement_of_cam>();
-		cams.at_stones();
+		player_movement ride = player_movement.instance;
+		regular_raycast ground = ride.GetComponent<regular_raycast>();
+		GameObject surface = new GameObject("surface") { tag = "stones" };
+		surface.AddComponent<BoxCollider>().size = new Vector3(400, 1, 400);
+		ride.transform.position = new Vector3(ride.transform.position.x, 0, ride.transform.position.z);
+		surface.transform.position = ride.transform.position + new Vector3(0, -1, 0);
+		ride.speed_up_enter();
+		ride.current_speed = 20;
+		Level1.Step();
+		Assert.True(ride.at_stones);
+		Assert.True(ground.stone_particles.activeSelf);
 		Assert.True(follow.at_strones);
-		Assert.True(cams.previously_at_stones_or_not());
-		player_movement.instance.speed_up_enter();
-		player_movement.instance.current_speed = 20;
 		float[] pitch = new float[40];
-		for (int i = 0; i < pitch.Length; i++) { Engine.Step(); pitch[i] = cams.cam.transform.localEulerAngles.x; }
+		for (int i = 0; i < pitch.Length; i++) { Level1.Step(); pitch[i] = cams.cam.transform.localEulerAngles.x; }
 		Assert.InRange(pitch.Min(), 18.5f, 20f);
 		Assert.InRange(pitch.Max(), 20f, 21.5f);
-		cams.exit_from_stones();
+
+		surface.tag = "grass";
+		ride.current_speed = 35;
+		for (int i = 0; i < 120; i++) Level1.Step();
+		Assert.True(ride.at_grass);
+		Assert.False(ride.at_stones);
+		Assert.Equal(30, ride.current_speed, 0.3f);
+		Assert.True(ground.grass_particle.activeSelf);
+		Assert.False(ground.stone_particles.activeSelf);
+		Assert.False(follow.at_strones);
+		follow.at_strones = true;
+		surface.tag = "road";
+		Level1.Step();
+		Assert.False(ride.at_grass || ride.at_stones);
+		Assert.False(ground.grass_particle.activeSelf);
 		Assert.False(follow.at_strones);
 
 		SmoothFollowCSharp chase = Add<SmoothFollowCSharp>(cams.cam);

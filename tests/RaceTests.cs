@@ -98,7 +98,7 @@ public class RaceTests : EngineTest
 	}
 
 	[Fact]
-	public void Throttle_speeds_the_bike_up_shows_the_speed_and_the_axis_steers()
+	public void Throttle_speeds_the_bike_up_shows_the_speed_the_axis_steers_and_a_rider_close_ahead_brakes_it()
 	{
 		player_movement ride = Bike0(Straight(3));
 		ride.transform.position = new Vector3(500, 0, 0);
@@ -121,6 +121,16 @@ public class RaceTests : EngineTest
 		float before = ride.transform.eulerAngles.y;
 		Engine.Run(1f);
 		Assert.Equal(before - 75 * 0.2f * 1.75f, ride.transform.eulerAngles.y, 1f);
+
+		GameObject rival = new GameObject("rival") { tag = "Opponents" };
+		Child(rival, "Bike").AddComponent<BoxCollider>();
+		rival.transform.position = ride.raycastObj.position + ride.transform.forward * 15;
+		Engine.Step();
+		Assert.True(ride.speed_up);
+		rival.transform.position = ride.raycastObj.position + ride.transform.forward * 5;
+		Engine.Step();
+		Assert.False(ride.speed_up);
+		Assert.True(ride.normal_breaks);
 	}
 
 	[Fact]
@@ -252,7 +262,7 @@ public class RaceTests : EngineTest
 	}
 
 	[Fact]
-	public void Rivals_brake_by_waypoint_kind_and_knock_backs_keep_a_floor_of_5()
+	public void Rivals_brake_by_waypoint_kind_and_behind_a_rider_and_knock_backs_keep_a_floor_of_5()
 	{
 		Show_turning_heavy rider = Heading("l_l", 50);
 		Assert.Equal(50 - rider.light_turn_de_acceleration, rider.speed_now(), 0.5f);
@@ -277,7 +287,12 @@ public class RaceTests : EngineTest
 		rider.set_speed_as_hit_by_other_biker(25);
 		Assert.Equal(65, path.speed);
 
-		rider.onOppBack();
+		Show_turning_heavy ahead = Rider(2, "ahead", 1000);
+		ahead.transform.parent.tag = "Opponents";
+		ahead.gameObject.AddComponent<BoxCollider>();
+		ahead.transform.parent.GetComponent<hoMove>().path.position = ahead.transform.parent.position = rider.transform.position + new Vector3(0, 0, 5);
+		Add<enemy_colission_detection>(rider.gameObject).raycastOBJ = Level1.RayOrigin(rider.gameObject);
+		Engine.Step();
 		Assert.False(rider.onOppBackBool);
 	}
 

@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): rendering, animation, audio and physics components as
-// plain data. Not the engine: it draws nothing, plays no sound and has no physics solver.
+// plain data. Not the engine: it draws nothing, plays no sound and has no physics solver; rays are cast
+// against box colliders.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -134,7 +136,8 @@ namespace UnityEngine
 	}
 
 	public class Collider : Component { public bool enabled = true; public bool isTrigger; }
-	public class BoxCollider : Collider { }
+	/// <summary>A box of the given size around center, placed at the object's position; its rotation is left out.</summary>
+	public class BoxCollider : Collider { public Vector3 center, size = new Vector3(1, 1, 1); }
 
 	public enum RigidbodyConstraints
 	{
@@ -176,8 +179,33 @@ namespace UnityEngine
 	{
 		/// <summary>The pairs the game told to ignore each other.</summary>
 		public static readonly List<KeyValuePair<Collider, Collider>> ignored = new List<KeyValuePair<Collider, Collider>>();
-		/// <summary>Reports no hit: there is no physics solver.</summary>
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
+		/// <summary>The nearest enabled, non-trigger BoxCollider of an active object along the ray. A box the ray
+		/// starts in is not hit.</summary>
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
+		{
+			hitInfo = new RaycastHit();
+			Vector3 d = direction.normalized;
+			float[] o = { origin.x, origin.y, origin.z }, v = { d.x, d.y, d.z };
+			foreach (BoxCollider box in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>()))
+			{
+				if (box.destroyed || !box.enabled || box.isTrigger) continue;
+				Vector3 c = box.transform.position + box.center;
+				float[] mid = { c.x, c.y, c.z }, half = { box.size.x / 2, box.size.y / 2, box.size.z / 2 };
+				float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
+				for (int axis = 0; axis < 3; axis++)
+				{
+					float lo = mid[axis] - half[axis] - o[axis], hi = mid[axis] + half[axis] - o[axis];
+					if (v[axis] == 0) { if (lo > 0 || hi < 0) exit = float.NegativeInfinity; continue; }
+					enter = Mathf.Max(enter, Mathf.Min(lo / v[axis], hi / v[axis]));
+					exit = Mathf.Min(exit, Mathf.Max(lo / v[axis], hi / v[axis]));
+				}
+				if (enter <= 0 || enter > exit || (hitInfo.collider && enter >= hitInfo.distance)) continue;
+				hitInfo.collider = box;
+				hitInfo.distance = enter;
+				hitInfo.point = origin + d * enter;
+			}
+			return hitInfo.collider;
+		}
 		public static void IgnoreCollision(Collider a, Collider b) { ignored.Add(new KeyValuePair<Collider, Collider>(a, b)); }
 	}
 }

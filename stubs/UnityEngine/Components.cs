@@ -186,9 +186,9 @@ namespace UnityEngine
 			hitInfo = new RaycastHit();
 			Vector3 d = direction.normalized;
 			float[] o = { origin.x, origin.y, origin.z }, v = { d.x, d.y, d.z };
-			foreach (BoxCollider box in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>()))
+			foreach (BoxCollider box in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<BoxCollider>()))
 			{
-				if (box.destroyed || !box.enabled || box.isTrigger) continue;
+				if (!box.enabled || box.isTrigger) continue;
 				Vector3 c = box.transform.position + box.center;
 				float[] mid = { c.x, c.y, c.z }, half = { box.size.x / 2, box.size.y / 2, box.size.z / 2 };
 				float enter = float.NegativeInfinity, exit = float.PositiveInfinity;

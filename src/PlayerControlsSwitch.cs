@@ -87,11 +87,11 @@ public class PlayerControlsSwitch : MonoBehaviour
 			if (statusText) {
 				statusText.text = "Connected!";
 				isGamePadStatus = true;
+			}
 							if (gamepad_status) {
 									gamepad_status.text = "Gamepad : Connected!";
 							}
 			
-			}
 
 		}
 		else

@@ -400,6 +400,8 @@ public class Show_turning_heavy : MonoBehaviour
 
 
             rotation_in_z = Mathf.LerpAngle(transform.localEulerAngles.z, 25f, 4f * Time.deltaTime);
+            transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, rotation_in_z);
+            transform.localPosition = new Vector3(movement_in_x, transform.localPosition.y, transform.localPosition.z);
            
 
         }
@@ -508,8 +510,8 @@ public class Show_turning_heavy : MonoBehaviour
     public static Show_turning_heavy instance;
 
     /// <summary>
-    /// Adds s to hoMove speed, but a hit that would leave less than 5 units over the floor sets the
-    /// speed to 5 instead. E.g. speed 20 and s = -25 gives 5.
+    /// Adds s to hoMove speed, but a hit that does not add and would leave 5 or less sets the speed
+    /// to 5 instead. E.g. speed 20 and s = -25 gives 5; speed 10 and s = 25 gives 35.
     /// </summary>
     public void set_speed_as_hit_by_other_biker(int s)
     {
@@ -520,7 +522,7 @@ public class Show_turning_heavy : MonoBehaviour
 
         positve_or_neive = Mathf.Abs(positve_or_neive);
 
-        if ((hm.speed - positve_or_neive) > 5f)
+        if ((hm.speed - positve_or_neive) > 5f || s > 0)
         {
 
             hm.speed += s;

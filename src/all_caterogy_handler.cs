@@ -19,11 +19,12 @@ public class all_caterogy_handler : MonoBehaviour {
             track_Selection.SetActive(true);
         }
 
-        // Music key 0 means on.
+        // Music key 0 means on. The volume is the main menu's saved float; the on/off int reads
+        // as full.
         if (PlayerPrefs.GetInt("Music", 0) == 0)
         {
             music_obj.GetComponent<AudioSource>().Play();
-            music_obj.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("Music", 0);
+            music_obj.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("Music", 1);
         }
         Time.timeScale = 1;
         if (PlayerPrefs.GetInt("ads_free", 0) == 0)

@@ -152,10 +152,12 @@ public class camera_switch : MonoBehaviour {
 				in_animated_cam_mode = false;
 				CancelInvoke ("play_mode_cam");
 				// The pending panel call is cancelled before calling it directly, so it cannot run
-				// a second time. If it did, with counter at 3 it would queue play_mode_cam and
-				// showStartupGrid again.
+				// a second time. With counter at 3 the direct call queues play_mode_cam and
+				// showStartupGrid itself, so those are cancelled and queued once below.
 				CancelInvoke ("show_fade_inout_panel");
 				show_fade_inout_panel ();
+				CancelInvoke ("play_mode_cam");
+				CancelInvoke ("showStartupGrid");
 				// These delays match the ones in show_fade_inout_panel: play camera after 3 s,
 				// starting grid after 6 s, whether the intro ran out or was skipped.
 				Invoke ("play_mode_cam", 3f);

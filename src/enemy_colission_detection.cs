@@ -105,10 +105,8 @@ public class enemy_colission_detection : MonoBehaviour
         if (Application.loadedLevelName == "Level_3")
         {
 
-            if (gameObject.transform.localPosition.y > 1f)
+            if (gameObject.transform.localPosition.y > 1.8f)
             {
-                // Level 3 tests above 1 but resets to 1.8, so a bike between 1 and 1.8 is moved
-                // up.
                 gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, 1.8f, gameObject.transform.localPosition.z);
                 return;
             }
@@ -214,8 +212,9 @@ public class enemy_colission_detection : MonoBehaviour
             }
 
             // The faster of the two riders loses 25 and the slower gains 25, so the one behind is
-            // pushed on past.
-            if (obj.transform.tag != "Player" && obj.transform.tag != "road" && obj.transform.tag != "stones " && obj.transform.tag != "grass" && obj.transform.parent.tag == "Opponents")
+            // pushed on past. Both riders get this callback; the first freezes both, so the second
+            // finds itself frozen and leaves the trade done once.
+            if (obj.transform.tag != "Player" && obj.transform.tag != "road" && obj.transform.tag != "stones " && obj.transform.tag != "grass" && obj.transform.parent != null && obj.transform.parent.tag == "Opponents" && gameObject.GetComponent<Rigidbody>().constraints != RigidbodyConstraints.FreezeAll)
             {
 
 

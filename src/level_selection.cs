@@ -500,7 +500,7 @@ public class level_selection : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Opponents", 11) > 1)
         {
-            PlayerPrefs.SetInt("Opponents", PlayerPrefs.GetInt("Opponents", 1) - 1);
+            PlayerPrefs.SetInt("Opponents", PlayerPrefs.GetInt("Opponents", 11) - 1);
             opponents.text = "" + PlayerPrefs.GetInt("Opponents", 1);
         }
         if (PlayerPrefs.GetInt("Opponents", 1) == 1)

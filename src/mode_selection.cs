@@ -55,10 +55,14 @@ public class mode_selection : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets mode to race.
+    /// Sets mode to race. Coming from knock-out, Laps goes back from its 1 to the race's 2.
     /// </summary>
     public void race_mode()
     {
+        if (PlayerPrefs.GetInt("Knock_out") == 1)
+        {
+            PlayerPrefs.SetInt("Laps", 2);
+        }
         PlayerPrefs.SetInt("Knock_out", 0);
         PlayerPrefs.SetInt("Race", 1);
 

@@ -78,10 +78,10 @@ public class player_movement : MonoBehaviour {
 
     private void FixedUpdate()
     {
-        // The forward ray looks for an opponent ahead. A hit whose collider has no parent
-        // transform would throw on .parent.tag.
+        // The forward ray looks for an opponent ahead. A hit on a collider with no parent, such as
+        // the ground or a rail, counts as a clear path.
         Physics.Raycast(raycastObj.position, raycastObj.forward, out hit);
-        if (hit.collider != null && hit.collider.transform.parent.tag == "Opponents")
+        if (hit.collider != null && hit.collider.transform.parent != null && hit.collider.transform.parent.tag == "Opponents")
         {
 
             dist = Vector3.Distance(raycastObj.position, hit.point);
@@ -815,7 +815,7 @@ public class player_movement : MonoBehaviour {
     public void set_speed_as_being_hit_by_opponent(int s)
     {
         current_speed += s;
-        mytempSpeed = (int)current_speed;
+        mytempSpeed = (int)Mathf.Abs(Mathf.Round(current_speed) + current_speed / 2f);
     }
 
     #region for raycast for surface

@@ -28,9 +28,8 @@ private void positionCalc() {
             this.tempLapNo[i] = this.opponent[i].GetComponent<get_covered_laps>().get_lap_completed();
         }
     }
-    // The player's count is written to the last slot, so the player is expected to be the last
-    // entry on the first run.
-    this.tempWps[this.opponent.Length - 1] = this.player.GetComponent<distance_between_player_position_and_waypoints>().current;
+    // The player's count is written to the slot where the sort last left the player.
+    this.tempWps[System.Array.FindIndex(this.opponent, o => o.name.Equals("Player"))] = this.player.GetComponent<distance_between_player_position_and_waypoints>().current;
     bool flag = true;
     int length = 0;
     while (flag) {

@@ -85,6 +85,7 @@ public class set_positions : MonoBehaviour {
 					}
 					pos_popup.SetActive (true);
 					prev_pos = Curr_pos;
+					CancelInvoke ("disablepopup");
 					Invoke ("disablepopup",5);
 				}
 				player_position = (j + 1);

@@ -131,6 +131,9 @@ public class RaceTests : EngineTest
 		Engine.Step();
 		Assert.False(ride.speed_up);
 		Assert.True(ride.normal_breaks);
+		rival.transform.position = ride.raycastObj.position + ride.transform.forward * 50;
+		new GameObject("rail").AddComponent<BoxCollider>().transform.position = ride.raycastObj.position + ride.transform.forward * 5;
+		Engine.Step();
 	}
 
 	[Fact]
@@ -286,6 +289,9 @@ public class RaceTests : EngineTest
 		path.speed = 40;
 		rider.set_speed_as_hit_by_other_biker(25);
 		Assert.Equal(65, path.speed);
+		path.speed = 10;
+		rider.set_speed_as_hit_by_other_biker(25);
+		Assert.Equal(35, path.speed);
 
 		Show_turning_heavy ahead = Rider(2, "ahead", 1000);
 		ahead.transform.parent.tag = "Opponents";
@@ -299,6 +305,7 @@ public class RaceTests : EngineTest
 	[Fact]
 	public void Rivals_count_laps_once_per_crossing_and_bump_the_player_and_each_other()
 	{
+		Engine.Load("Level_3");
 		Show_turning_heavy a = Rider(2, "A", 1000), b = Rider(2, "B", 1000);
 		a.transform.parent.tag = b.transform.parent.tag = "Opponents";
 		get_covered_laps laps = Add<get_covered_laps>(a.transform.parent.gameObject);
@@ -332,8 +339,14 @@ public class RaceTests : EngineTest
 		b.transform.parent.GetComponent<hoMove>().speed = 30;
 		Engine.Step();
 		a.SendMessage("OnCollisionEnter", new Collision(b.GetComponent<BoxCollider>()));
+		b.SendMessage("OnCollisionEnter", new Collision(a.GetComponent<BoxCollider>()));
 		Assert.Equal(15, a.transform.parent.GetComponent<hoMove>().speed, 0.5f);
 		Assert.Equal(55, b.transform.parent.GetComponent<hoMove>().speed, 0.5f);
+		a.SendMessage("OnCollisionEnter", new Collision(new GameObject("rail").AddComponent<BoxCollider>()));
+
+		a.transform.localPosition = new Vector3(a.transform.localPosition.x, 1.2f, 0);
+		Engine.Step();
+		Assert.Equal(1.2f, a.transform.localPosition.y, 0.01f);
 	}
 
 	[Fact]
@@ -449,6 +462,10 @@ public class RaceTests : EngineTest
 		Assert.Equal("2", determiner.player_pos.text);
 		Engine.Run(25.1f);
 		Assert.Contains("......  2 ... Player", Debug.Messages);
+		player.GetComponent<distance_between_player_position_and_waypoints>().current = 4;
+		rivals[0].covered_points = 1;
+		Engine.Run(1f);
+		Assert.Contains("......  1 ... Player", Debug.Messages);
 
 		GameObject group = Add<how_many_enemies>("group").gameObject;
 		determine_position ahead = Add<determine_position>(Child(group, "Ahead"));

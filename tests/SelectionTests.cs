@@ -62,6 +62,8 @@ public class SelectionTests : EngineTest
 	public void Track_arrows_reach_track_4_both_ways_and_it_can_be_bought_and_played()
 	{
 		level_selection tracks = Tracks();
+		tracks.decrease_Opponents();
+		Assert.Equal(10, PlayerPrefs.GetInt("Opponents"));
 		Arrow(tracks.trackNext);
 		Arrow(tracks.trackNext);
 		Arrow(tracks.trackNext);
@@ -307,6 +309,9 @@ public class SelectionTests : EngineTest
 		modes.gameObject.SetActive(true);
 		modes.race_mode();
 		Assert.Equal(4, PlayerPrefs.GetInt("Opponents"));
+		modes.knock_out_mode();
+		modes.race_mode();
+		Assert.Equal(2, PlayerPrefs.GetInt("Laps"));
 		cards.prevCard();
 		Engine.KeyDown(KeyCode.Escape);
 		Engine.Step();
@@ -439,6 +444,7 @@ public class SelectionTests : EngineTest
 		Assert.True(first.main_cat.activeSelf);
 		Assert.False(first.track_Selection.activeSelf);
 		Assert.True(first.music_obj.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(1, first.music_obj.GetComponent<AudioSource>().volume);
 		Assert.Equal(1, Time.timeScale);
 
 		loading_script loader = Add<loading_script>();

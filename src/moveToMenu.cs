@@ -1,13 +1,11 @@
 using UnityEngine;
 
 public class moveToMenu : MonoBehaviour {
-public moveToMenu() {
-}
 /// <summary>
 /// Loads the "menu" scene 4 seconds after start.
 /// </summary>
 private void Start() {
-    this.Invoke("loadlevel", 4f);
+    Invoke("loadlevel", 4f);
 }
 private void loadlevel() {
     Application.LoadLevel("menu");

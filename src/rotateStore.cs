@@ -1,12 +1,10 @@
 using UnityEngine;
 
 public class rotateStore : MonoBehaviour {
-public rotateStore() {
-}
 private void Start() {
 }
 private void Update() {
     // Spins at 15 degrees per second around the z axis, clockwise when seen from the front.
-    base.transform.Rotate(0f, 0f, -15f * Time.deltaTime);
+    transform.Rotate(0f, 0f, -15f * Time.deltaTime);
 }
 }

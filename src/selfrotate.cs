@@ -10,61 +10,59 @@ private bool istwo;
 private bool isthree;
 private bool isfour;
 public GameObject biker;
-public selfrotate() {
-}
 private void Start() {
-    this.Invoke("changeValuesOne", 8f);
-    this.Invoke("startBike", 5f);
+    Invoke("changeValuesOne", 8f);
+    Invoke("startBike", 5f);
 }
 private void startBike() {
     // Turns on the biker's animation 5 seconds after start.
-    this.biker.GetComponent<Show_turning_heavy>().enabled = true;
+    biker.GetComponent<Show_turning_heavy>().enabled = true;
 }
 private void Update() {
 }
 private void LateUpdate() {
-    base.transform.Rotate(0f, 20f * Time.deltaTime, 0f);
-    if (this.isone) {
+    transform.Rotate(0f, 20f * Time.deltaTime, 0f);
+    if (isone) {
         // A step of 0.1×deltaTime approaches the target slowly and never quite reaches it. At 60
         // fps, each frame closes about 0.17% of the gap.
-        base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, new Vector3(0f, base.transform.localPosition.y, 0f), 0.1f * Time.deltaTime);
-    } else if (this.istwo) {
-        base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, new Vector3(1f, base.transform.localPosition.y, 0f), 0.1f * Time.deltaTime);
-    } else if (this.isthree) {
-        base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, new Vector3(0f, base.transform.localPosition.y, 1f), 0.1f * Time.deltaTime);
-    } else if (this.isfour) {
+        transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(0f, transform.localPosition.y, 0f), 0.1f * Time.deltaTime);
+    } else if (istwo) {
+        transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(1f, transform.localPosition.y, 0f), 0.1f * Time.deltaTime);
+    } else if (isthree) {
+        transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(0f, transform.localPosition.y, 1f), 0.1f * Time.deltaTime);
+    } else if (isfour) {
         // The fourth target is the same as the first, so the path returns to the origin before the
         // cycle repeats.
-        base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, new Vector3(0f, base.transform.localPosition.y, 0f), 0.1f * Time.deltaTime);
+        transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(0f, transform.localPosition.y, 0f), 0.1f * Time.deltaTime);
     }
 }
 private void changeValuesOne() {
-    this.isone = true;
-    this.istwo = false;
-    this.isthree = false;
-    this.isfour = false;
+    isone = true;
+    istwo = false;
+    isthree = false;
+    isfour = false;
     // Each step schedules the next one, so the loop runs as long as the object stays active.
-    this.Invoke("changeValuesTwo", 16f);
+    Invoke("changeValuesTwo", 16f);
 }
 private void changeValuesTwo() {
-    this.isone = false;
-    this.istwo = true;
-    this.isthree = false;
-    this.isfour = false;
-    this.Invoke("changeValuesThree", 16f);
+    isone = false;
+    istwo = true;
+    isthree = false;
+    isfour = false;
+    Invoke("changeValuesThree", 16f);
 }
 private void changeValuesThree() {
-    this.isone = false;
-    this.istwo = false;
-    this.isthree = true;
-    this.isfour = false;
-    this.Invoke("changeValuesFour", 16f);
+    isone = false;
+    istwo = false;
+    isthree = true;
+    isfour = false;
+    Invoke("changeValuesFour", 16f);
 }
 private void changeValuesFour() {
-    this.isone = false;
-    this.istwo = false;
-    this.isthree = false;
-    this.isfour = true;
-    this.Invoke("changeValuesOne", 16f);
+    isone = false;
+    istwo = false;
+    isthree = false;
+    isfour = true;
+    Invoke("changeValuesOne", 16f);
 }
 }

@@ -4,8 +4,6 @@ using UnityEngine;
 /// Has no behaviour; the methods are empty.
 /// </summary>
 public class soundManager : MonoBehaviour {
-public soundManager() {
-}
 private void Start() {
 }
 private void Update() {

@@ -4,8 +4,6 @@ using UnityEngine;
 /// Has no behaviour; the methods are empty.
 /// </summary>
 public class startupCams : MonoBehaviour {
-public startupCams() {
-}
 private void Start() {
 }
 private void Update() {

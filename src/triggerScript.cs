@@ -1,8 +1,6 @@
 using UnityEngine;
 
 public class triggerScript : MonoBehaviour {
-public triggerScript() {
-}
 private void Start() {
 }
 private void Update() {
@@ -11,6 +9,6 @@ private void Update() {
 /// Only logs when a trigger is entered; the collider is not used.
 /// </summary>
 private void OnTriggerEnter() {
-    MonoBehaviour.print("Collission occurred,,,,,");
+    print("Collission occurred,,,,,");
 }
 }

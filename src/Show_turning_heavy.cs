@@ -518,11 +518,7 @@ public class Show_turning_heavy : MonoBehaviour
 
         
 
-        int positve_or_neive = s;
-
-        positve_or_neive = Mathf.Abs(positve_or_neive);
-
-        if ((hm.speed - positve_or_neive) > 5f || s > 0)
+        if ((hm.speed - Mathf.Abs(s)) > 5f || s > 0)
         {
 
             hm.speed += s;

@@ -14,7 +14,6 @@ public class colission : MonoBehaviour {
 	public GameObject position_calculator;
 	public GameObject sound_obj;
 	public GameObject[]ground_collider_objs;
-	player_movement playermove;
 
 	public bool death;
 	public bool can_collide;
@@ -44,9 +43,6 @@ public class colission : MonoBehaviour {
 		isColliding = false;
 		colison = this;
 
-		// Created with new rather than fetched, so this field is not the player_movement on this
-		// object; the code below uses GetComponent instead.
-		playermove = new player_movement ();
 		colliders = gameObject.GetComponents<Collider> ();
 
 		death = false;
@@ -107,7 +103,6 @@ public class colission : MonoBehaviour {
 						gameObject.GetComponent<distance_between_player_position_and_waypoints> ().lap_completed ();
 						if (gameObject.GetComponent<distance_between_player_position_and_waypoints> ().either_covered_all_laps ()) {
 							gameObject.GetComponent<player_movement> ().race_complete ();
-							int ran = UnityEngine.Random.Range (10, 18);
 
 
 							// The player is knocked out when they rank last in pos, which is
@@ -177,7 +172,6 @@ public class colission : MonoBehaviour {
 						if (gameObject.GetComponent<distance_between_player_position_and_waypoints> ().either_covered_all_laps ()) {
 							position_calculator.GetComponent<set_positions> ().enabled = false;
 							gameObject.GetComponent<player_movement> ().race_complete ();
-							int ran = UnityEngine.Random.Range (10, 18);
 							gameObject.GetComponent<regular_raycast> ().enabled = false;
 							gameObject.GetComponent<distance_between_player_position_and_waypoints> ().enabled = false;
 							gameObject.GetComponent<colission> ().enabled = false;

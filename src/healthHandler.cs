@@ -6,7 +6,6 @@ public class healthHandler : MonoBehaviour {
 	public Camera mycamera;
 	Vector3 tempPos;
 	Vector3 tempPos1;
-	float tempy;
 	// Use this for initialization
 	void Start () {
 	
@@ -27,7 +26,6 @@ public class healthHandler : MonoBehaviour {
 
 		tempPos1.y = tempPos.y / 3;
 		gameObject.transform.localPosition = tempPos1 + new Vector3 (170 , 0, 0);
-		tempy = 0.8f - tempPos.y / 1000;
 					}
 
 

@@ -20,7 +20,7 @@ public class play_mode_canvas : MonoBehaviour {
 	[HideInInspector]
 	public bool is_paused, death_happned, race_complete, in_intro;
 
-	private int temp;
+	private int cash_earned;
 			
 	public GameObject obj_to_Start_movement_of_opp;
 	public GameObject gameCompEffect;
@@ -194,11 +194,6 @@ public class play_mode_canvas : MonoBehaviour {
 			menuNew.SetActive (false);
 			ResNew.SetActive (false);
 		}
-		// Takes the last character of s as a digit, so "race3" gives 3. s must not be empty. cInt
-		// is not used afterwards.
-		char c = s [s.Length - 1];
-		int cInt = (int)c;
-		cInt -= (int)'0';
 
 
 
@@ -207,43 +202,43 @@ public class play_mode_canvas : MonoBehaviour {
 		// any other place → 0. For example, 40 points in place 1 gives 200 + 1000 = 1200. The high
 		// score stores a single payout, not the running cash total.
 		if (set_positions.instance.player_position == 1) {
-			temp = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
-			temp += 1000;
-			cash_got.text =  "" + temp;
-			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + temp);
-			if (temp > PlayerPrefs.GetInt ("highScore", 0)) {
-				PlayerPrefs.SetInt ("highScore", temp);
+			cash_earned = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
+			cash_earned += 1000;
+			cash_got.text =  "" + cash_earned;
+			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + cash_earned);
+			if (cash_earned > PlayerPrefs.GetInt ("highScore", 0)) {
+				PlayerPrefs.SetInt ("highScore", cash_earned);
 			}
 		}else if (set_positions.instance.player_position == 2) {
-			temp = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
-			temp += 750;
-			cash_got.text =  "" + temp;
-			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + temp);
-			if (temp > PlayerPrefs.GetInt ("highScore", 0)) {
-				PlayerPrefs.SetInt ("highScore", temp);
+			cash_earned = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
+			cash_earned += 750;
+			cash_got.text =  "" + cash_earned;
+			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + cash_earned);
+			if (cash_earned > PlayerPrefs.GetInt ("highScore", 0)) {
+				PlayerPrefs.SetInt ("highScore", cash_earned);
 			}
 		}else if (set_positions.instance.player_position == 0) {
-			temp = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
-			temp += 1500;
-			cash_got.text =  "" + temp;
-			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + temp);
-			if (temp > PlayerPrefs.GetInt ("highScore", 0)) {
-				PlayerPrefs.SetInt ("highScore", temp);
+			cash_earned = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
+			cash_earned += 1500;
+			cash_got.text =  "" + cash_earned;
+			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + cash_earned);
+			if (cash_earned > PlayerPrefs.GetInt ("highScore", 0)) {
+				PlayerPrefs.SetInt ("highScore", cash_earned);
 			}
 		}else if (set_positions.instance.player_position == 3) {
-			temp = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
-			temp += 500;
-			cash_got.text =  "" + temp;
-			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + temp);
-			if (temp > PlayerPrefs.GetInt ("highScore", 0)) {
-				PlayerPrefs.SetInt ("highScore", temp);
+			cash_earned = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
+			cash_earned += 500;
+			cash_got.text =  "" + cash_earned;
+			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + cash_earned);
+			if (cash_earned > PlayerPrefs.GetInt ("highScore", 0)) {
+				PlayerPrefs.SetInt ("highScore", cash_earned);
 			}
 		}else {
-			temp = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
-			cash_got.text =  "" + temp;
-			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + temp);
-			if (temp > PlayerPrefs.GetInt ("highScore", 0)) {
-				PlayerPrefs.SetInt ("highScore", temp);
+			cash_earned = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
+			cash_got.text =  "" + cash_earned;
+			PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + cash_earned);
+			if (cash_earned > PlayerPrefs.GetInt ("highScore", 0)) {
+				PlayerPrefs.SetInt ("highScore", cash_earned);
 			}
 		}
 
@@ -306,11 +301,11 @@ public class play_mode_canvas : MonoBehaviour {
 		camImg.SetActive (false);
 		death_mode.SetActive (true);
 
-		temp = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
-		cash_fail.text =  "" + temp;
-		PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + temp);
-		if (temp > PlayerPrefs.GetInt ("highScore", 0)) {
-			PlayerPrefs.SetInt ("highScore", temp);
+		cash_earned = distance_between_player_position_and_waypoints.instance.get_points_covered () * 5;
+		cash_fail.text =  "" + cash_earned;
+		PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash", 0) + cash_earned);
+		if (cash_earned > PlayerPrefs.GetInt ("highScore", 0)) {
+			PlayerPrefs.SetInt ("highScore", cash_earned);
 		}
 		// LoadingAtFail, and with it the scene reload, is scheduled only for players who have not
 		// paid. A paid player stays on the death screen until a button is used.

@@ -160,7 +160,7 @@ public class player_movement : MonoBehaviour {
         meterSpeed.GetComponent<TextMesh>().text = tempspeed + "";
         // The needle turns 1.5 degrees clockwise per displayed unit from 330 degrees, so a readout
         // of 60 puts it at 240 degrees.
-        needle.transform.localEulerAngles = new Vector3(0f, 0f, 330f - (float)(tempspeed * 1.5f));
+        needle.transform.localEulerAngles = new Vector3(0f, 0f, 330f - tempspeed * 1.5f);
         // The bar is full at a readout of about 83 (1.2 * 83 / 100 is about 1), and
         // Image.fillAmount clamps anything above that to full.
         speedBar.GetComponent<Image>().fillAmount = 1.2f * tempspeed / 100;
@@ -257,8 +257,6 @@ public class player_movement : MonoBehaviour {
                     float f = turn_angle * Mathf.Clamp(Input.GetAxis("Horizontal"), -0.5f, 0.5f);
                     transform.eulerAngles += new Vector3(0, f * 1.75f * Time.deltaTime, 0f);
 
-                    float value = Input.GetAxis("Horizontal");
-                    value = Mathf.Clamp(Input.GetAxis("Horizontal"), -0.5f, 0.5f);
                     // While a backward walk animation plays, the bike model's lean is left to the
                     // animation.
                     if (animation_obj.GetComponent<Animation>().IsPlaying("back_walk") == false && animation_obj.GetComponent<Animation>().IsPlaying("back_walk2") == false)
@@ -296,8 +294,6 @@ public class player_movement : MonoBehaviour {
                     float f = turn_angle * Mathf.Clamp(Input.acceleration.x, -0.5f, 0.5f);
                     transform.eulerAngles += new Vector3(0, f * 1.75f * Time.deltaTime, 0f);
 
-                    float value = Input.acceleration.x;
-                    value = Mathf.Clamp(value, -0.18f, 0.18f);
                     if (Input.acceleration.x > 0.05f)
                     {
                         bike.transform.localEulerAngles = new Vector3(bike.transform.localEulerAngles.x, Mathf.LerpAngle(bike.transform.localEulerAngles.y, 360f - Input.acceleration.x * 30f, (3f * Time.deltaTime)), bike.transform.localEulerAngles.z);
@@ -366,8 +362,6 @@ public class player_movement : MonoBehaviour {
                     float f = turn_angle * Mathf.Clamp(Input.GetAxis("Horizontal"), -0.5f, 0.5f);
                     transform.eulerAngles += new Vector3(0, f * 1.75f * Time.deltaTime, 0f);
 
-                    float value = Input.GetAxis("Horizontal");
-                    value = Mathf.Clamp(Input.GetAxis("Horizontal"), -0.5f, 0.5f);
             
                     if (Input.GetAxis("Horizontal") > 0.05f)
                     {
@@ -394,8 +388,6 @@ public class player_movement : MonoBehaviour {
                     float f = turn_angle * Mathf.Clamp(Input.acceleration.x, -0.5f, 0.5f);
                     transform.eulerAngles += new Vector3(0, f * 1.75f * Time.deltaTime, 0f);
 
-                    float value = Input.acceleration.x;
-                    value = Mathf.Clamp(value, -0.18f, 0.18f);
                     if (Input.acceleration.x > 0.05f)
                     {
                         bike.transform.localEulerAngles = new Vector3(bike.transform.localEulerAngles.x, Mathf.LerpAngle(bike.transform.localEulerAngles.y, 360f - Input.acceleration.x * 30f, (3f * Time.deltaTime)), bike.transform.localEulerAngles.z);

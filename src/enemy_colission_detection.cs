@@ -150,7 +150,8 @@ public class enemy_colission_detection : MonoBehaviour
 
 
     /// <summary>
-    /// Releases every constraint except Y position on this bike and the last opponent hit.
+    /// Sets every constraint except Y position on this bike and the last opponent hit, so both can
+    /// only move up and down.
     /// </summary>
     void unfreezeY()
     {

@@ -4,8 +4,8 @@ public class healthHandler : MonoBehaviour {
 
 	public GameObject player;
 	public Camera mycamera;
-	Vector3 tempPos;
-	Vector3 tempPos1;
+	Vector3 screenPos;
+	Vector3 localPos;
 	// Use this for initialization
 	void Start () {
 	
@@ -22,10 +22,10 @@ public class healthHandler : MonoBehaviour {
 	/// </summary>
 	void LateUpdate()
 	{
-		tempPos = mycamera.WorldToScreenPoint (player.transform.position);
+		screenPos = mycamera.WorldToScreenPoint (player.transform.position);
 
-		tempPos1.y = tempPos.y / 3;
-		gameObject.transform.localPosition = tempPos1 + new Vector3 (170 , 0, 0);
+		localPos.y = screenPos.y / 3;
+		gameObject.transform.localPosition = localPos + new Vector3 (170 , 0, 0);
 					}
 
 

@@ -62,8 +62,8 @@ public class newMenu : MonoBehaviour
 			// Music steps are volume ×10, so a stored 0.3 shows 3 dots.
 			musicVolume = musicVolume * 10;
 			PlayerPrefs.SetFloat ("Music", musicVolume / 10); 
-			int test = (int)musicVolume;
-			for (int i = 0; i < test; i++) {
+			int musicDotCount = (int)musicVolume;
+			for (int i = 0; i < musicDotCount; i++) {
 				musicDots [i].enabled = true;
 			}
 
@@ -72,8 +72,8 @@ public class newMenu : MonoBehaviour
 			// above 10/30, about 0.33.
 			soundVolume = soundVolume * 30;
 			PlayerPrefs.SetFloat ("Sound", soundVolume / 30);
-			int test1 = (int)soundVolume;
-			for (int j = 0; j < test1; j++) {
+			int soundDotCount = (int)soundVolume;
+			for (int j = 0; j < soundDotCount; j++) {
 				soundDots [j].enabled = true;
 			}
 			PlayerPrefs.SetString ("firstSounds", "yes");
@@ -84,17 +84,17 @@ public class newMenu : MonoBehaviour
 			music_obj.GetComponent<AudioSource> ().volume = musicVolume = PlayerPrefs.GetFloat ("Music");
 			musicVolume = musicVolume * 10;
 			// The cast truncates, so a stored 0.3 read back as 2.9999 would light only 2 dots.
-			int test = (int)musicVolume;
+			int dotCount = (int)musicVolume;
 
-			for (int i = 0; i < test; i++) 
+			for (int i = 0; i < dotCount; i++) 
 			{
 				musicDots [i].enabled = true;
 			}
 			
 			sound_OBJ.GetComponent<AudioSource> ().volume = soundVolume = PlayerPrefs.GetFloat ("Sound");
 			soundVolume = soundVolume * 30;
-			test = (int)soundVolume;
-			for (int i = 0; i < test; i++) 
+			dotCount = (int)soundVolume;
+			for (int i = 0; i < dotCount; i++) 
 			{
 				soundDots [i].enabled = true;
 			}

@@ -44,11 +44,11 @@ public class position_determiner : MonoBehaviour
                            orderby pair.Value descending
                            select pair;
 
-        int i_1 = 0;
+        int place = 0;
         foreach (KeyValuePair<GameObject, int> kvp in items_result)
         {
-            pos[i_1] = kvp.Key;
-            i_1++;
+            pos[place] = kvp.Key;
+            place++;
         }
 
         dic.Clear();
@@ -81,22 +81,22 @@ public class position_determiner : MonoBehaviour
         var items_result = from pair in dic
                            orderby pair.Value descending
                            select pair;
-        int i_1 = 0;
+        int place = 0;
 
 
 
         foreach (KeyValuePair<GameObject, int> kvp in items_result)
         {
-            pos[i_1] = kvp.Key;
+            pos[place] = kvp.Key;
 
             // Only the object tagged Player updates the text, shown as a 1-based place.
             if (kvp.Key.transform.tag == "Player")
             {
 
-                player_pos.text = "" + (i_1 + 1);
+                player_pos.text = "" + (place + 1);
             }
 
-            i_1++;
+            place++;
 
         }
 
